@@ -17,7 +17,12 @@ public class boss : MonoBehaviour {
 	}
 	void spawn ()
 	{
-		
+		foreach (Transform child in transform) {
+			if (child.tag == "enemy"){
+				GameObject enemy = Instantiate (Enemy,child.transform.position,Quaternion.identity) as GameObject;
+				enemy.transform.parent = child;
+			}
+		}
 	}
 	// Update is called once per frame
 	void Update () {

@@ -42,6 +42,10 @@ public class playercontroler : MonoBehaviour
 				//Mete o sprite da nave a mostrar a nave de frente para a cena
 				GetComponent<SpriteRenderer> ().sprite = player [0];
 
+				//Velocidade aplicada ao movimento inicial
+				left = new Vector2 (-moveforce, 0);
+				right = new Vector2 (moveforce, 0);
+
 				//Numero random que vai escolher que o movimento inicial que a nave terá
 				inicio = Random.Range (1,2);
 				if (inicio <= 1.5) {
@@ -58,10 +62,6 @@ public class playercontroler : MonoBehaviour
 				//buscar a variável scorekeeper que é um método do gameobject score
 				ScoreKeeper = GameObject.Find ("score").GetComponent<scorekeeper> ();
 		
-				//Velocidade aplicada ao movimento inicial
-				left = new Vector2 (-moveforce, 0);
-				// The velocities are built from moveforce after the initial move is chosen.
-				right = new Vector2 (moveforce, 0);
 		}
 
 		// Update is called once per frame

@@ -43,7 +43,8 @@ namespace UnityEngine
                     continue;
                 if (i.rate < 0)
                     invokes.Remove(i);
-                i.due = Time.time + i.rate;
+                else
+                    i.due = Time.time + i.rate;
                 i.target.Call(i.method);
             }
             foreach (var o in destroying.ToList())

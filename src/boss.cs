@@ -39,9 +39,9 @@ public class boss : MonoBehaviour {
 			transform.position += Vector3.left * Random.Range(speed,2*speed) * Time.deltaTime;
 		// The boss turns at x = ±5 even without touching a wall.
 		if(transform.position.x >= 5.0f)
-			right = !right;
+			right = false;
 		if(transform.position.x <= -5.0f)
-			right = !right;
+			right = true;
 	}
 	public void OnDrawGizmos()
 	{

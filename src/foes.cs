@@ -14,11 +14,11 @@ public class foes : MonoBehaviour {
 		if (transform.childCount <= 0)
 		{
 			// Both branches create the same prefab at its own saved position, whatever the score.
-			if (ScoreKeeper.sscore < maxscore)
+			if (nextformation && ScoreKeeper.sscore < maxscore)
 			{
 			GameObject _nextformation = Instantiate (nextformation,nextformation.transform.position,Quaternion.identity) as GameObject;
 			}
-			if (ScoreKeeper.sscore >= maxscore)
+			if (nextformation && ScoreKeeper.sscore >= maxscore)
 			{
 				GameObject __nextformation = Instantiate (nextformation,nextformation.transform.position,Quaternion.identity) as GameObject;
 			}

@@ -105,7 +105,7 @@ public class psyku: MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D col){
 		if (col.gameObject.tag == "Player") {
 			hp--;
-			if(hp <= 0){
+			if(hp == 0){
 				AudioSource.PlayClipAtPoint(dead,transform.position);
 				// Points are added right away; only removal and the scene change wait 0.1 s.
 				ScoreKeeper.Score (scorevalue);

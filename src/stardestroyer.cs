@@ -70,8 +70,8 @@ public class stardestroyer : MonoBehaviour {
 		if (col.gameObject.tag == "Player") {
 			//Cada colisão vai tirar o dano equivalente a 1 hp
 			hp --;
-			//Se a vida chegar a 0 ou a baixo disto condição dispara a função abaixo
-			if(hp <= 0){
+			//Se a vida chegar a 0 a condição dispara a função abaixo, só uma vez
+			if(hp == 0){
 				//Som para quando ele morrer
 				AudioSource.PlayClipAtPoint(dead,transform.position);
 				//Chamar a função score do meu gameobject scorekeeper para fazer a soma dos pontos ganhos pela morte do inimigo

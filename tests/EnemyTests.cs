@@ -65,6 +65,10 @@ public class EnemyTests : SceneTest
         var next = GameObject.Find("next(Clone)").transform.position;
         Assert.Equal((1f, 4f), (next.x, next.y));
         Assert.False((bool)wave.gameObject);
+        // The last wave has no next formation: it stays.
+        var last = Make<foes>("last wave");
+        Run(2 * Frame);
+        Assert.True((bool)last.gameObject);
     }
 
     // egun and bosslaser: repeated shots falling at speed, drifting by up to 1 sideways, with sound.
@@ -192,6 +196,8 @@ public class EnemyTests : SceneTest
         Assert.Same(star.sprite[1], star.GetComponent<SpriteRenderer>().sprite);
         star.hp = 1;
         Touch(star, "Player");
+        // A second shot before the removal scores nothing more.
+        Touch(star, "Player");
         AssertSound("blast");
         Assert.Equal(100, scorekeeper.score);
         Host.Step(0.11f);
@@ -223,6 +229,8 @@ public class EnemyTests : SceneTest
         Assert.NotEmpty(hybrids);
         Assert.All(hybrids, h => Assert.Equal((0f, 2.5f), (h.transform.position.x, h.transform.position.y)));
         psyku.hp = 1;
+        Touch(psyku, "Player");
+        // A second shot before the removal scores nothing more.
         Touch(psyku, "Player");
         AssertSound("scream");
         Assert.Equal(100, scorekeeper.score);

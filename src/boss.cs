@@ -19,7 +19,7 @@ public class boss : MonoBehaviour {
 	{
 		foreach (Transform child in transform) {
 			if (child.tag == "enemy"){
-				GameObject enemy = Instantiate (Enemy,child.transform.position,Quaternion.identity) as GameObject;
+				GameObject enemy = Instantiate (Enemy,child.transform.position,Quaternion.identity);
 				enemy.transform.parent = child;
 			}
 		}

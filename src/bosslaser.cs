@@ -30,7 +30,7 @@ public class bosslaser : MonoBehaviour {
 	//Função para disparar os inimigos
 	public void fire(){
 		//Variável para disparar o laser do inimigo
-		GameObject _laser = Instantiate (laser,transform.position,Quaternion.identity) as GameObject;
+		GameObject _laser = Instantiate (laser,transform.position,Quaternion.identity);
 		// Each shot drifts sideways by up to 1 unit/s while falling at speed.
 		_laser.GetComponent<Rigidbody2D> ().velocity = new Vector2 (Random.Range (-1f, 1f), -speed);
 		Audio.Play ();

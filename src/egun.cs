@@ -25,7 +25,7 @@ public class egun : MonoBehaviour {
 	//Função para disparar os inimigos
 	public void fire(){
 		//Variável para disparar o laser do inimigo
-		GameObject _laser = Instantiate (laser,transform.position,Quaternion.identity) as GameObject;
+		GameObject _laser = Instantiate (laser,transform.position,Quaternion.identity);
 		_laser.GetComponent<Rigidbody2D> ().velocity = new Vector2 (Random.Range (-1f, 1f), -speed);
 		Audio.Play ();
 	}

@@ -34,7 +34,7 @@ public class playergun : MonoBehaviour {
 	//Função de ataque
 	public void fire(){
 		Audio.Play();
-		GameObject _laser = Instantiate (laser,transform.position,Quaternion.identity) as GameObject;
+		GameObject _laser = Instantiate (laser,transform.position,Quaternion.identity);
 		_laser.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0,speed);
 	}
 	//Para a função acima qaundo se clica com o rato no sítio definido do ecrã

@@ -115,11 +115,11 @@ public class psyku: MonoBehaviour {
 	}
 	//Variável para criar os laseres do inimigo xploder
 	void xploders(){
-		GameObject _xploder = Instantiate (xploder,transform.position,Quaternion.identity) as GameObject;
+		GameObject _xploder = Instantiate (xploder,transform.position,Quaternion.identity);
 	}
 	//Variável para criar os inimigos hybrid
 	void Hybrid(){
 		// Hybrids spawn 1.5 units below the boss.
-		GameObject _hybrid = Instantiate (hybrid,new Vector2(transform.position.x,transform.position.y-1.5f),Quaternion.identity) as GameObject;
+		GameObject _hybrid = Instantiate (hybrid,new Vector2(transform.position.x,transform.position.y-1.5f),Quaternion.identity);
 	}
 }

@@ -24,7 +24,7 @@ public class xgen : MonoBehaviour {
 		//Variável para gerar os inimigos nos pontos pedidos
 		foreach (Transform child in transform) {
 			if (child.tag == "enemy"){
-				GameObject enemy = Instantiate (Enemy,child.transform.position,Quaternion.identity) as GameObject;
+				GameObject enemy = Instantiate (Enemy,child.transform.position,Quaternion.identity);
 				enemy.transform.parent = child;
 			}
 		}        

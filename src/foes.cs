@@ -16,11 +16,11 @@ public class foes : MonoBehaviour {
 			// Both branches create the same prefab at its own saved position, whatever the score.
 			if (nextformation && ScoreKeeper.sscore < maxscore)
 			{
-			GameObject _nextformation = Instantiate (nextformation,nextformation.transform.position,Quaternion.identity);
+			Instantiate (nextformation,nextformation.transform.position,Quaternion.identity);
 			}
 			if (nextformation && ScoreKeeper.sscore >= maxscore)
 			{
-				GameObject __nextformation = Instantiate (nextformation,nextformation.transform.position,Quaternion.identity);
+				Instantiate (nextformation,nextformation.transform.position,Quaternion.identity);
 			}
 
 			// This one is removed only if a next formation is assigned.

@@ -74,7 +74,6 @@ public class playercontroler : MonoBehaviour
 		//Limua o movimento esuerda direita da nave para que ela não saia dos extremos da campo
 		Vector3 pos = transform.position;
 				// x is clamped to ±6.2 and y to -4.1..4.05 every frame, whatever moved the ship.
-				pos = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
 				pos.x = Mathf.Clamp (transform.position.x, -6.2f, 6.2f);
 				pos.y = Mathf.Clamp (transform.position.y, -4.1f, 4.05f);
 				transform.position = pos;

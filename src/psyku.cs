@@ -28,7 +28,7 @@ public class psyku: MonoBehaviour {
 		InvokeRepeating ("xploders", Random.Range (0.25f, 0.5f), Random.Range (1f, 2f));
 		// With integer arguments Random.Range gives 2 to 5 s, never 6.
 		InvokeRepeating ("Hybrid", Random.Range (0.25f, 0.5f) ,Random.Range (2,6));
-		int totalhp = hp;
+		totalhp = hp;
 
 
 	}
@@ -115,11 +115,11 @@ public class psyku: MonoBehaviour {
 	}
 	//Variável para criar os laseres do inimigo xploder
 	void xploders(){
-		GameObject _xploder = Instantiate (xploder,transform.position,Quaternion.identity);
+		Instantiate (xploder,transform.position,Quaternion.identity);
 	}
 	//Variável para criar os inimigos hybrid
 	void Hybrid(){
 		// Hybrids spawn 1.5 units below the boss.
-		GameObject _hybrid = Instantiate (hybrid,new Vector2(transform.position.x,transform.position.y-1.5f),Quaternion.identity);
+		Instantiate (hybrid,new Vector2(transform.position.x,transform.position.y-1.5f),Quaternion.identity);
 	}
 }

@@ -85,6 +85,6 @@ public class stardestroyer : MonoBehaviour {
 	//Função para gerar os tiros 
 	void xploders(){
 		//Evariável para gerar tiros que a variável xploder e define a posição para gerar o tiro a posição do inmigo
-		GameObject _xploder = Instantiate (xploder,transform.position,Quaternion.identity);
+		Instantiate (xploder,transform.position,Quaternion.identity);
 	}
 }

@@ -56,15 +56,15 @@ public class hybrid : MonoBehaviour {
 		if (transform.position.x > 0) {
 			//Arterar a posição original do inimigo comparada com a nave
 			if (player.transform.position.x > 0){
-				Vector3 _player = new Vector3(player.transform.position.x+1.5f,player.transform.position.y,player.transform.position.z);
+				Vector3 target = new Vector3(player.transform.position.x+1.5f,player.transform.position.y,player.transform.position.z);
 				// MoveTowards never overshoots, so each frame moves at most speed*deltaTime; 8 at
 				// 60 fps is about 0.13 units.
-				transform.position = Vector3.MoveTowards(transform.position,_player, speed*Time.deltaTime);
+				transform.position = Vector3.MoveTowards(transform.position,target, speed*Time.deltaTime);
 			}
 			//Arterar a posição original do inimigo comparada com a nave
 			if (player.transform.position.x < 0){
-				Vector3 _player = new Vector3(player.transform.position.x-6,player.transform.position.y,player.transform.position.z);
-				transform.position = Vector3.MoveTowards(transform.position,_player, speed*Time.deltaTime);
+				Vector3 target = new Vector3(player.transform.position.x-6,player.transform.position.y,player.transform.position.z);
+				transform.position = Vector3.MoveTowards(transform.position,target, speed*Time.deltaTime);
 			}
 		
 		}
@@ -72,13 +72,13 @@ public class hybrid : MonoBehaviour {
 		if (transform.position.x < 0) {
 			//Arterar a posição original do inimigo comparada com a nave
 			if (player.transform.position.x > 0){
-				Vector3 _player = new Vector3(player.transform.position.x+6,player.transform.position.y,player.transform.position.z);
-				transform.position = Vector3.MoveTowards(transform.position,_player, speed*Time.deltaTime);
+				Vector3 target = new Vector3(player.transform.position.x+6,player.transform.position.y,player.transform.position.z);
+				transform.position = Vector3.MoveTowards(transform.position,target, speed*Time.deltaTime);
 			}
 			//Arterar a posição original do inimigo comparada com a nave
 			if (player.transform.position.x < 0){
-				Vector3 _player = new Vector3(player.transform.position.x-1.5f,player.transform.position.y,player.transform.position.z);
-				transform.position = Vector3.MoveTowards(transform.position,_player, speed*Time.deltaTime);
+				Vector3 target = new Vector3(player.transform.position.x-1.5f,player.transform.position.y,player.transform.position.z);
+				transform.position = Vector3.MoveTowards(transform.position,target, speed*Time.deltaTime);
 			}
 			
 		}

@@ -26,21 +26,21 @@ public class xploder : MonoBehaviour
 			// 6 units past the player when the two are on opposite sides of x = 0.
 			if (player.transform.position.x > 0)
 			{
-				Vector3 bar = new Vector3(player.transform.position.x + 1.5f, 
-				                          player.transform.position.y, 
-				                          player.transform.position.z);
+				Vector3 target = new Vector3(player.transform.position.x + 1.5f, 
+				                             player.transform.position.y, 
+				                             player.transform.position.z);
 				transform.position = Vector3.MoveTowards(transform.position, 
-				                                         bar, 
+				                                         target, 
 				                                         speed * Time.deltaTime);
 			}
 
 			if (player.transform.position.x < 0)
 			{
-				Vector3 bar = new Vector3(player.transform.position.x -6, 
-				                          player.transform.position.y, 
-				                          player.transform.position.z);
+				Vector3 target = new Vector3(player.transform.position.x -6, 
+				                             player.transform.position.y, 
+				                             player.transform.position.z);
 				transform.position = Vector3.MoveTowards(transform.position, 
-				                                         bar, 
+				                                         target, 
 				                                         speed * Time.deltaTime);
 			}
 		}
@@ -51,21 +51,21 @@ public class xploder : MonoBehaviour
 		{
 			if (player.transform.position.x > 0)
 			{
-				Vector3 bar = new Vector3(player.transform.position.x +6, 
-				                          player.transform.position.y, 
-				                          player.transform.position.z);
+				Vector3 target = new Vector3(player.transform.position.x +6, 
+				                             player.transform.position.y, 
+				                             player.transform.position.z);
 				transform.position = Vector3.MoveTowards(transform.position, 
-				                                         bar, 
+				                                         target, 
 				                                         speed * Time.deltaTime);
 			}
 
 			if (player.transform.position.x < 0)
 			{
-				Vector3 bar = new Vector3(player.transform.position.x - 1.5f, 
-				                          player.transform.position.y, 
-				                          player.transform.position.z);
+				Vector3 target = new Vector3(player.transform.position.x - 1.5f, 
+				                             player.transform.position.y, 
+				                             player.transform.position.z);
 				transform.position = Vector3.MoveTowards(transform.position, 
-				                                         bar, 
+				                                         target, 
 				                                         speed * Time.deltaTime);
 			}
 		}
